@@ -155,8 +155,7 @@ public class AircraftController : MonoBehaviour {
 		// whatever the wrap of eulerAngles.
 		GimbalObject.transform.Rotate(new Vector3(0,0,Mathf.DeltaAngle(GimbalObject.transform.eulerAngles.z , Gimbal)));
 
-		// Reset runs after the movement above so it overrides this frame's motion; GoingFrontRear
-		// is not cleared.
+		// Reset runs after the movement above so it overrides this frame's motion.
 		if (Device.KeyBoardQ!=0 || Device.ButtonC!=0){
 			GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
@@ -164,6 +163,7 @@ public class AircraftController : MonoBehaviour {
 			Position.y = -3.5f;
 			Position.z = 115;
 			GoingUpDown = 0;
+			GoingFrontRear = 0;
 			GoingLeftRight = 0;
 			// DeltaAngle gives the turn from the current angles to (0,160,0), which leaves the
 			// drone facing 160 degrees.

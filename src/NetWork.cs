@@ -92,7 +92,7 @@ public class NetWork : MonoBehaviour
                 // 初期化
                 case (0):
                     // サーバーに接続
-                    Network.Connect(IP, int.Parse(PORT));
+                    Network.Connect(Environment.GetEnvironmentVariable("SERVER_IP") ?? IP, int.Parse(Environment.GetEnvironmentVariable("SERVER_PORT") ?? PORT));
                     StateNumber = 1;
                     break;
             }

@@ -36,10 +36,10 @@ namespace Commons
 			return Mathf.Sin(direction * Mathf.Deg2Rad) * length;
 		}
 		/// <summary>
-		/// Uses Sin like getDeltaX, so it returns the same value.
+		/// The forward component, like getDeltaZ.
 		/// </summary>
 		public static float getDeltaY(float direction, float length){
-			return Mathf.Sin(direction * Mathf.Deg2Rad) * length;
+			return Mathf.Cos(direction * Mathf.Deg2Rad) * length;
 		}
 		public static float getDeltaZ(float direction, float length){
 			return Mathf.Cos(direction * Mathf.Deg2Rad) * length;
