@@ -34,7 +34,7 @@ public static class Program
         {
             string[] Pair = Token.Split('=', 2);
             if (Enum.IsDefined(typeof(KeyCode), Token)) Input.Held.Add(Enum.Parse<KeyCode>(Token));
-            else if (Pair[0] == "touch" && Point(Pair[1], out Vector3 Finger)) Input.Touches.Add(new Vector2(Finger.x, Finger.y));
+            else if (Pair[0] == "touch" && Pair.Length == 2 && Point(Pair[1], out Vector3 Finger)) Input.Touches.Add(new Vector2(Finger.x, Finger.y));
             else if (Pair[0] == "wheel" && Pair.Length == 2 && float.TryParse(Pair[1], out float Wheel)) Input.Wheel = Wheel;
             else if (Pair[0] == "select" && Pair.Length == 2) Player.Selected = Pair[1];
             else if (Pair.Length == 1 && Point(Token, out Vector3 Mouse)) Input.mousePosition = Mouse;
@@ -45,9 +45,6 @@ public static class Program
             }
         }
         for (int i = 0; i < Frames && !Player.Quitting; i++) Player.Frame();
-        Input.Held.Clear();
-        Input.Touches.Clear();
-        Input.Wheel = 0;
         if (!Player.Quitting) Status();
     }
 

@@ -80,12 +80,13 @@ public static class Scenes
         Child(Character.transform, "HeadCollider").gameObject.AddComponent<SpringCollider>().transform.localPosition = new Vector3(0, 1.4f, 0);
     }
 
-    // Every scene starts with Daemon and Device, so their Update runs first.
+    // Every scene starts with Device and Daemon, so their Update runs first, Device's input before
+    // Daemon reads Escape.
     static void Core()
     {
         GameObject Core = new GameObject("Daemon");
-        Core.AddComponent<Daemon>();
         Core.AddComponent<Device>();
+        Core.AddComponent<Daemon>();
     }
 
     static Transform Child(Transform parent, string name)

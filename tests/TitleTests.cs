@@ -57,7 +57,7 @@ public class TitleTests
         Play.Frames(150);
         Assert.Equal(60, Daemon.UpdatePerSecond);
         Assert.False(Player.Quitting);
-        Play.Frames(2, KeyCode.Escape);
+        Play.Frames(1, KeyCode.Escape);
         Assert.True(Player.Quitting);
     }
 
