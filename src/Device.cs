@@ -98,7 +98,7 @@ public class Device : MonoBehaviour
         this.CanvasAspectY = 1280.0f / this.CanvasRealXwide;
         // The vertical field of view that keeps the horizontal view fixed. For 1280x720,
         // atan2(1280, 720) is 60.64 degrees, and (90 - 60.64) * 2 = 58.72.
-        CameraFiledOfView = (90.0f - Mathf.Atan2(this.CanvasRealXwide, this.CanvasRealYwide) * 57.29578f) * 2;
+        CameraFiledOfView = (90.0f - Mathf.Atan2(this.CanvasRealXwide, this.CanvasRealYwide) * Mathf.Rad2Deg) * 2;
         this.CanvasXoffset = -0.0f;
         // Half the height beyond a 16:9 band, negated. For 1920x1200 this is -(1200 - 1080) / 2 =
         // -60, so pixel y 600 maps to (600 - 60) * 0.667 - 360 = 0, the centre.
