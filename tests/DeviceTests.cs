@@ -1,4 +1,4 @@
-// Job 6: Device reads keys, mouse and touches into the shared counters every frame.
+// Device reads keys, mouse and touches into the shared counters every frame.
 using UnityEngine;
 using Xunit;
 

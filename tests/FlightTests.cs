@@ -1,4 +1,4 @@
-// Jobs 7-12: the drone, its cameras, the altitude readout, the HUD icons and the field of view.
+// The drone, its cameras, the altitude readout, the HUD icons and the field of view.
 using Commons;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 1-3: the start menu's rows, info pages and splash.
+// The start menu's rows, info pages and splash.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

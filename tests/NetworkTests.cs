@@ -1,4 +1,4 @@
-// Job 13: the two-player link, through the relay that stands in for the game's server.
+// The two-player link, through the relay that stands in for the game's server.
 using System;
 using System.Diagnostics;
 using System.IO;

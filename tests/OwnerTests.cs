@@ -1,4 +1,4 @@
-// Job 16: the heading and distance helpers of Commons.Owner.
+// The heading and distance helpers of Commons.Owner.
 using Commons;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 17: the sample component on a scene object with an AudioSource.
+// The sample component on a scene object with an AudioSource.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 4 and 5: the title screen, and Daemon's scene switching, quit and frame count.
+// The title screen, and Daemon's scene switching, quit and frame count.
 using UnityEngine;
 using Xunit;
 

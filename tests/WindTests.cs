@@ -1,4 +1,4 @@
-// Jobs 14 and 15: the random wind on the character's spring bones, and the collider gizmo.
+// The random wind on the character's spring bones, and the collider gizmo.
 using UnityChan;
 using UnityEngine;
 using Xunit;
