@@ -24,7 +24,7 @@ public static class Program
     static void Play(string line)
     {
         List<string> Tokens = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-        int Frames = 1;
+        int Frames;
         if (Tokens.Count > 0 && int.TryParse(Tokens[0], out Frames)) Tokens.RemoveAt(0);
         else Frames = 1;
         Input.Held.Clear();
